@@ -10,16 +10,20 @@ using System.Drawing.Design;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
-using System.Windows.Forms.Design;
 
 namespace Telerik.WinControls.UI
 {
     public class RadPropertyGrid : PropertyGrid
     {
+        private bool m_restoringSelection;
+
         public RadPropertyGrid()
         {
             this.PropertyGridElement = new PropertyGridElement(this);
-            base.SelectedGridItemChanged += (sender, e) => this.SelectedGridItemChanged?.Invoke(this, new RadPropertyGridEventArgs(this.SelectedGridItem));
+            base.SelectedGridItemChanged += (sender, e) =>
+            {
+                if (!m_restoringSelection) this.SelectedGridItemChanged?.Invoke(this, new RadPropertyGridEventArgs(this.SelectedGridItem));
+            };
         }
 
         public new event EventHandler<PropertyGridItemValueChangedEventArgs> PropertyValueChanged;
@@ -54,13 +58,47 @@ namespace Telerik.WinControls.UI
         }
 
         /// <summary>
+        /// Mono's grid rebuilds its rows when it is disabled or enabled, as around a modal dialog.
+        /// </summary>
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            this.KeepSelection(() => base.OnEnabledChanged(e));
+        }
+
+        /// <summary>
+        /// Runs an action that rebuilds the rows and selects the first, then selects the row that
+        /// was selected before, without raising SelectedGridItemChanged.
+        /// </summary>
+        private void KeepSelection(Action rebuild)
+        {
+            PropertyGridItem item = this.SelectedGridItem;
+            m_restoringSelection = true;
+            rebuild();
+            GridItem root = base.SelectedGridItem;
+            while (root != null && root.Parent != null) root = root.Parent;
+            GridItem row = root == null ? null : FindRow(root, item);
+            if (row != null) row.Select();
+            m_restoringSelection = false;
+        }
+
+        private static GridItem FindRow(GridItem parent, PropertyGridItem item)
+        {
+            foreach (GridItem child in parent.GridItems)
+            {
+                GridItem row = child.PropertyDescriptor == item ? child : FindRow(child, item);
+                if (row != null) return row;
+            }
+            return null;
+        }
+
+        /// <summary>
         /// Called by an item whose value was set, by an edit in the grid or by code.
         /// </summary>
         internal void OnItemValueChanged(PropertyGridItem item)
         {
             this.PropertyValueChanged?.Invoke(this, new PropertyGridItemValueChangedEventArgs(item));
             this.Edited?.Invoke(this, new PropertyGridItemEditedEventArgs(item));
-            this.Refresh();
+            this.KeepSelection(this.Refresh);
         }
     }
 
@@ -258,9 +296,7 @@ namespace Telerik.WinControls.UI
                 form.Text = "String list: one string a line";
                 form.Controls.Add(textBox);
                 form.Controls.Add(btnOK);
-                IWindowsFormsEditorService service = (IWindowsFormsEditorService)provider?.GetService(typeof(IWindowsFormsEditorService));
-                DialogResult result = service != null ? service.ShowDialog(form) : form.ShowDialog();
-                if (result != DialogResult.OK || textBox.Text == text) return value;
+                if (form.ShowDialog() != DialogResult.OK || textBox.Text == text) return value;
                 return new BindingList<string>(textBox.Text.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None).ToList());
             }
         }
