@@ -255,8 +255,6 @@ namespace ConfigEditor
             // lblMessage
             // 
             this.lblMessage.Name = "lblMessage";
-            this.lblMessage.Spring = true;
-            this.lblMessage.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // openFileDialog1
             // 
