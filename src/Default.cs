@@ -790,10 +790,12 @@ namespace ConfigEditor
                 if (webRequest != null)
                 {
                     webRequest.Method = "HEAD";
-                    HttpWebResponse webResponse = webRequest.GetResponse() as HttpWebResponse;
-                    if ((webResponse == null) || (webResponse.StatusCode != HttpStatusCode.OK))
+                    using (HttpWebResponse webResponse = webRequest.GetResponse() as HttpWebResponse)
                     {
-                        throw new Exception("URL '" + url + "' is not valid.");
+                        if ((webResponse == null) || (webResponse.StatusCode != HttpStatusCode.OK))
+                        {
+                            throw new Exception("URL '" + url + "' is not valid.");
+                        }
                     }
                     this.Cursor = Cursors.Default;
                     MessageBox.Show("URL '" + url + "' is valid.", Default.GetApplicationInfo(), MessageBoxButtons.OK, MessageBoxIcon.Information);
