@@ -323,18 +323,18 @@ namespace ConfigEditor
                 }
 
                 int propertyCount = 0;
-                foreach (var dictonaryItem in dictionary)
+                foreach (var dictionaryItem in dictionary)
                 {
-                    foreach (var listItem in dictonaryItem.Value)
+                    foreach (var listItem in dictionaryItem.Value)
                     {
                         RadPropertyStore radPropertyStore = new RadPropertyStore();
-                        RadPropertyGrid propertyGrid = this.AddSection(listItem, dictonaryItem.Key, radPropertyStore);
+                        RadPropertyGrid propertyGrid = this.AddSection(listItem, dictionaryItem.Key, radPropertyStore);
 
                         int i = 1;
                         // Settings live under /configuration/<group>/<section>; group
                         // applicationSettings and section Foo give
                         // /configuration/applicationSettings/Foo/setting[1].
-                        xPath = "/configuration/" + dictonaryItem.Key + "/" + listItem + "/setting[" + i.ToString() + "]";
+                        xPath = "/configuration/" + dictionaryItem.Key + "/" + listItem + "/setting[" + i.ToString() + "]";
                         while (FLibXML.XMLNodeExist(ref m_xmlDocument, xPath))
                         {
                             // Upper-cased so serializeAs values differing only in case still
@@ -360,7 +360,7 @@ namespace ConfigEditor
                                 // never altered.
                                 if ((inner.ToLower() == "true") || (inner.ToLower() == "false"))
                                 {
-                                    PropertyStoreItem PSI = new PropertyStoreItem(typeof(Boolean), Default.SplitCamelCase(propertyName), Boolean.Parse(inner), "STRING:" + xPath, Default.SplitCamelCase(dictonaryItem.Key));
+                                    PropertyStoreItem PSI = new PropertyStoreItem(typeof(Boolean), Default.SplitCamelCase(propertyName), Boolean.Parse(inner), "STRING:" + xPath, Default.SplitCamelCase(dictionaryItem.Key));
                                     radPropertyStore.Add(PSI);
                                 }
                                 else
@@ -368,12 +368,12 @@ namespace ConfigEditor
                                     long longNumber;
                                     if (long.TryParse(inner, out longNumber))
                                     {
-                                        PropertyStoreItem PSI = new PropertyStoreItem(typeof(long), Default.SplitCamelCase(propertyName), longNumber, "STRING:" + xPath, Default.SplitCamelCase(dictonaryItem.Key));
+                                        PropertyStoreItem PSI = new PropertyStoreItem(typeof(long), Default.SplitCamelCase(propertyName), longNumber, "STRING:" + xPath, Default.SplitCamelCase(dictionaryItem.Key));
                                         radPropertyStore.Add(PSI);
                                     }
                                     else
                                     {
-                                        PropertyStoreItem PSI = new PropertyStoreItem(typeof(String), Default.SplitCamelCase(propertyName), inner, "STRING:" + xPath, Default.SplitCamelCase(dictonaryItem.Key));
+                                        PropertyStoreItem PSI = new PropertyStoreItem(typeof(String), Default.SplitCamelCase(propertyName), inner, "STRING:" + xPath, Default.SplitCamelCase(dictionaryItem.Key));
                                         radPropertyStore.Add(PSI);
                                     }
                                 }
@@ -387,13 +387,13 @@ namespace ConfigEditor
                                 // into a BindingList; edits to it are written back in pg_Edited,
                                 // which finds them through the XML: prefix.
                                 BindingList<string> bindingList = this.GetBindingList(ref m_xmlDocument, xPath + "/value/ArrayOfString");
-                                PropertyStoreItem PSI = new PropertyStoreItem(typeof(BindingList<String>), Default.SplitCamelCase(propertyName), bindingList, "XML:" + xPath, Default.SplitCamelCase(dictonaryItem.Key));
+                                PropertyStoreItem PSI = new PropertyStoreItem(typeof(BindingList<String>), Default.SplitCamelCase(propertyName), bindingList, "XML:" + xPath, Default.SplitCamelCase(dictionaryItem.Key));
                                 radPropertyStore.Add(PSI);
                                 propertyCount++;
                             }
 
                             i++;
-                            xPath = "/configuration/" + dictonaryItem.Key + "/" + listItem + "/setting[" + i.ToString() + "]";
+                            xPath = "/configuration/" + dictionaryItem.Key + "/" + listItem + "/setting[" + i.ToString() + "]";
                         }
 
                         // Assigned again after all items are added, because AddSection received
@@ -608,13 +608,13 @@ namespace ConfigEditor
         private BindingList<String> GetBindingList(ref XmlDocument xmlDocument, string xPath)
         {
             BindingList<String> bindingList = new BindingList<String>();
-            int stingCount = 1;
-            string stringXPath = xPath + "/string[" + stingCount.ToString() + "]";
+            int stringCount = 1;
+            string stringXPath = xPath + "/string[" + stringCount.ToString() + "]";
             while (FLibXML.XMLNodeExist(ref xmlDocument, stringXPath))
             {
                 bindingList.Add(FLibXML.XMLNodeGetInnerText(ref xmlDocument, stringXPath));
-                stingCount++;
-                stringXPath = xPath + "/string[" + stingCount.ToString() + "]";
+                stringCount++;
+                stringXPath = xPath + "/string[" + stringCount.ToString() + "]";
             }
             return bindingList;
         }
