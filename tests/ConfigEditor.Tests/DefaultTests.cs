@@ -21,7 +21,7 @@ using Xunit;
 namespace ConfigEditor.Tests
 {
     /// <summary>
-    /// One test a job of the main form, run as the program runs it: Default made from the
+    /// One test for each thing the main form does, run as the program runs it: Default made from the
     /// arguments, shown, and driven through its buttons, menu items, keys, grid rows and dialogs.
     /// </summary>
     public sealed class DefaultTests : IDisposable
@@ -194,7 +194,7 @@ line 2</value></setting>
         #endregion
 
         [Fact]
-        public void Job01_OpensTheFileGivenAsArgument()
+        public void OpensTheFileGivenAsArgument()
         {
             this.Start(this.WriteFile("App.exe.config", Settings));
 
@@ -215,7 +215,7 @@ line 2</value></setting>
         }
 
         [Fact]
-        public void Job02_OpensTheFirstConfigInTheProgramFolder()
+        public void OpensTheFirstConfigInTheProgramFolder()
         {
             string path = Path.Combine(Path.GetDirectoryName(typeof(Default).Assembly.Location), "App.exe.config");
             File.WriteAllText(path, Settings);
@@ -232,7 +232,7 @@ line 2</value></setting>
         }
 
         [Fact]
-        public void Job03_OpensAFileChosenInTheDialog()
+        public void OpensAFileChosenInTheDialog()
         {
             string valid = this.WriteFile("App.exe.config", Settings);
             string invalid = this.WriteFile("Bad.exe.config", "<configuration><configSections /></configuration>");
@@ -251,7 +251,7 @@ line 2</value></setting>
         }
 
         [Fact]
-        public void Job04_EditingARowChangesTheDocument()
+        public void EditingARowChangesTheDocument()
         {
             this.Start(this.WriteFile("App.exe.config", Settings));
 
@@ -262,7 +262,7 @@ line 2</value></setting>
         }
 
         [Fact]
-        public void Job05_EditingAListRewritesItsStrings()
+        public void EditingAListRewritesItsStrings()
         {
             this.Start(this.WriteFile("App.exe.config", Settings));
             PropertyGridItem files = this.Select("Foo - Usr", "Files");
@@ -277,7 +277,7 @@ line 2</value></setting>
         }
 
         [Fact]
-        public void Job06_TheSideTextBoxEditsTheSelectedString()
+        public void TheSideTextBoxEditsTheSelectedString()
         {
             this.Start(this.WriteFile("App.exe.config", Settings));
             RadTextBox tbValue = this.Control<RadTextBox>("tbValue");
@@ -301,7 +301,7 @@ line 2</value></setting>
         }
 
         [Fact]
-        public void Job07_SavesWithABackup()
+        public void SavesWithABackup()
         {
             string path = this.WriteFile("App.exe.config", Settings);
             this.Start(path);
@@ -327,7 +327,7 @@ line 2</value></setting>
         }
 
         [Fact]
-        public void Job08_PingsTheSelectedHost()
+        public void PingsTheSelectedHost()
         {
             this.Start(this.WriteFile("App.exe.config", Settings));
             RadMenuItem miPing = this.Control<RadMenuItem>("miPing");
@@ -341,7 +341,7 @@ line 2</value></setting>
         }
 
         [Fact]
-        public void Job09_FormatsTheSqlInTheSideTextBox()
+        public void FormatsTheSqlInTheSideTextBox()
         {
             string options = Path.Combine(Path.GetDirectoryName(typeof(Default).Assembly.Location), "SQLFormatter.Wrapper.xml");
             File.Delete(options);
@@ -372,7 +372,7 @@ line 2</value></setting>
         }
 
         [Fact]
-        public void Job10_VerifiesTheSqlConnectionString()
+        public void VerifiesTheSqlConnectionString()
         {
             this.Start(this.WriteFile("App.exe.config", Settings));
             PropertyGridItem hostName = this.Select("Foo - App", "Host Name");
@@ -401,7 +401,7 @@ line 2</value></setting>
         }
 
         [Fact]
-        public void Job11_VerifiesTheUncPath()
+        public void VerifiesTheUncPath()
         {
             this.Start(this.WriteFile("App.exe.config", Settings));
             PropertyGridItem hostName = this.Select("Foo - App", "Host Name");
@@ -414,7 +414,7 @@ line 2</value></setting>
         }
 
         [Fact]
-        public void Job12_VerifiesTheUrl()
+        public void VerifiesTheUrl()
         {
             this.Start(this.WriteFile("App.exe.config", Settings));
             PropertyGridItem hostName = this.Select("Foo - App", "Host Name");
@@ -442,7 +442,7 @@ line 2</value></setting>
         }
 
         [Fact]
-        public void Job13_SetsAnEncryptedPassword()
+        public void SetsAnEncryptedPassword()
         {
             this.Start(this.WriteFile("App.exe.config", Settings));
             PropertyGridItem hostName = this.Select("Foo - App", "Host Name");
@@ -462,7 +462,7 @@ line 2</value></setting>
         }
 
         [Fact]
-        public void Job14_ShowsTheApplicationInfo()
+        public void ShowsTheApplicationInfo()
         {
             this.Start(this.WriteFile("App.exe.config", Settings));
             string info = null;
@@ -477,7 +477,7 @@ line 2</value></setting>
         }
 
         [Fact]
-        public void Job15_CloseEndsTheProgram()
+        public void CloseEndsTheProgram()
         {
             this.Start(this.WriteFile("App.exe.config", Settings));
 
